@@ -380,8 +380,8 @@ namespace OBVEVEX.TemplateCustomControl
                 + "</a> and send the URL.</p>";
             
             
-            // The contact prompt is written only when one of these three flags is set.
-            if (badxmlfile || badxslfile || badcssfile)
+            // The contact prompt is written only when one of these four flags is set.
+            if (badxmlfile || badxslfile || badcssfile || badjsfile)
             {
                 output.WriteLine(contactmessage);
             }

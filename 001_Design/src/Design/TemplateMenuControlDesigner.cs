@@ -1,6 +1,6 @@
 using System.Web.UI; 
 
-namespace Design {
+namespace OBVEVEX.CustomControl.Design {
     public class TemplateMenuControlDesigner : System.Web.UI.Design.ControlDesigner {
         /// <summary>
         /// The markup is built from one verbatim string, so every double quote inside it is doubled

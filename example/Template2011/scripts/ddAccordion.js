@@ -1,0 +1,1 @@
+../../../stubs/ddAccordion.js
