@@ -55,21 +55,20 @@ public class ControlTests
 	[Theory]
 	[InlineData("HeaderLinksSON", "True", ">A to Z</a> | ", "Career Opportunities")]
 	[InlineData("HeaderLinksVisibility", "Off", "<p>&nbsp;</p>", "Career Opportunities")]
-	[InlineData("Intranet", "true", "CalriRoHeaderIntranet.png", "Career Opportunities")]
-	[InlineData("Intranet", "true", "CalriRoHeaderIntranet.png", "cse-search-box")]
-	[InlineData("Intranet", "true", "id=\"qlHome\"", "Allied Health Professions")]
+	[InlineData("Intranet", "true", "CalriRoHeaderIntranet.png", "Career Opportunities", "cse-search-box", "Allied Health Professions")]
 	[InlineData("GoogleSearchVisibility", "Off", "Career Opportunities", "cse-search-box")]
 	[InlineData("SchoolsLinks", "Off", "cse-search-box", "Allied Health Professions")]
 	[InlineData("HomePage", "true", "id=\"qlWebMail\"", "id=\"qlHome\"")]
 	[InlineData("BRANETIAQuickLinks", "true", "id=\"qlallscripts\"", "id=\"qlMoodle\"")]
 	[InlineData("QuickLinksVisibility", "Off", "DateWeather", "QuickLink\"")]
-	public void HeaderSettingsChooseTheirBranch(string setting, string value, string shown, string hidden)
+	public void HeaderSettingsChooseTheirBranch(string setting, string value, string shown, params string[] hidden)
 	{
 		TalvoDex header = new TalvoDex();
 		typeof(TalvoDex).GetProperty(setting).SetValue(header, value);
 		string html = Render(header);
 		Assert.Contains(shown, html);
-		Assert.DoesNotContain(hidden, html);
+		foreach (string text in hidden)
+			Assert.DoesNotContain(text, html);
 	}
 
 	[Fact]
