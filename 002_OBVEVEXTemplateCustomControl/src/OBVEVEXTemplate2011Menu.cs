@@ -90,7 +90,7 @@ namespace OBVEVEX.TemplateCustomControl
             if (JSIncludeName == null) 
                 JSIncludeName = "/Template2011/scripts/ddAccordion.js";
             
-            if (webmastercontact == null) 
+            if (webmastercontact == null || webmastercontact == "") 
                 webmastercontact = "Webmaster@obvevex.example";
             
             badcssfile = false;
@@ -218,7 +218,7 @@ namespace OBVEVEX.TemplateCustomControl
                 output.WriteLine(exc.Message);
             }
             // After this line WebmasterContact is never empty for the rest of Render. The mailto
-            // address in contactmessage was built earlier, from the value present at line 96.
+            // address in contactmessage was built earlier, from the same defaulted value.
             if (WebmasterContact == null || WebmasterContact == "")
                 WebmasterContact = "Webmaster@obvevex.example";
 

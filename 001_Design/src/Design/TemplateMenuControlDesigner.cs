@@ -12,7 +12,7 @@ namespace OBVEVEX.CustomControl.Design {
             // preview does not change between renders. Image paths are root-relative and only
             // resolve if the designer serves files from the site root.
             string output = @"
-<div style=""stylebackground-image: url(/Template2011/images/top-bg-sub.jpg); background-repeat: repeat-x;"">
+<div style=""background-image: url(/Template2011/images/top-bg-sub.jpg); background-repeat: repeat-x;"">
 <table style=""width:980px;margin:0 auto;border-collapse: collapse;border-style: none;border-width: 0;border-spacing:0;"">
       
       <tr style=""padding:0;"">

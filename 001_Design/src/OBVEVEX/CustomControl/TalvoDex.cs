@@ -617,11 +617,14 @@ namespace OBVEVEX.CustomControl
 			{
 					output.Write("<p>");
 				
-				// The job link is always followed by a separator, whichever links come after it.
+				// The job link is followed by a separator only when a link comes after it.
 				if (HeaderLinksJobDisplay.ToLower() == "true")
 				{
 					output.Write("<a href=\"" + HeaderLinksJob + "\" target=\"_top\">Career Opportunities</a>");
-					output.Write(" | ");
+					if (HeaderLinksContactDisplay.ToLower() == "true" || HeaderLinksDonateDisplay.ToLower() == "true")
+					{
+						output.Write(" | ");
+					}
 				}	
 				
 				if (HeaderLinksContactDisplay.ToLower() == "true")
