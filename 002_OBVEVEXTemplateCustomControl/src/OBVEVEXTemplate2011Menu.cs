@@ -217,6 +217,11 @@ namespace OBVEVEX.TemplateCustomControl
             {
                 output.WriteLine(exc.Message);
             }
+            // After this line WebmasterContact is never empty for the rest of Render. The mailto
+            // address in contactmessage was built earlier, from the same defaulted value.
+            if (WebmasterContact == null || WebmasterContact == "")
+                WebmasterContact = "Webmaster@obvevex.example";
+
             // Assigning rather than appending starts the markup afresh on each render. Stylesheet,
             // scripts and menu are collected here and written together at the end.
             strContent = "<style type=\"text/css\" media=\"screen\">@import url(\"" + StylesheetName + "\");</style>\n";
