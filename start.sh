@@ -8,7 +8,7 @@ PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
 SITE=$PWD/example
 RUN=$SITE/run
-for project in 001_Design/Design 002_OBVEVEXTemplateCustomControl/OBVEVEXTemplateCustomControl 004_OBVEVEXCustomControl/OBVEVEXCustomControl; do
+for project in Design/Design OBVEVEXTemplateCustomControl/OBVEVEXTemplateCustomControl OBVEVEXCustomControl/OBVEVEXCustomControl; do
 	dotnet build "$project.csproj" -c Release -o "$SITE/bin"
 done
 mkdir -p "$RUN"
