@@ -98,7 +98,7 @@ namespace OBVEVEX.TemplateCustomControl
             badxmlfile = false;
             badxslfile = false;
 
-            // This deliberately leaves the mailto href and the body text open. Line 331 appends
+            // This deliberately leaves the mailto href and the body text open. Render appends
             // the failing references and then closes the attribute, the anchor and the paragraph,
             // so the two pieces must stay in this order.
             contactmessage = "<p class=\"menuerror\">Please contact <a href=\"mailto:" + WebmasterContact + "?subject=OBVEVEX Webpage:  Reference(s) Incorrect&body=OBVEVEX Webpage: ";
@@ -372,8 +372,8 @@ namespace OBVEVEX.TemplateCustomControl
                 contactmessage += "JS Reference ";
             }
             
-            // This closes the href opened at line 96, puts the contact address as the link text,
-            // and closes the paragraph.
+            // This closes the href opened in OBVEVEXTemplateMenu, puts the contact address as the
+            // link text, and closes the paragraph.
             contactmessage = contactmessage 
                 + " Incorrect.  URL is: <PLEASE INSERT WEBSITE URL HERE>  \">" 
                 + WebmasterContact 
