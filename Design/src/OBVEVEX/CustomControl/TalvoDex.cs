@@ -721,7 +721,7 @@ output.WriteLine("\r\n\t\t\t\t\t</td>\r\n" +
 			{
 				// HttpContext.Current is read inside the handler, so logging depends on a request
 				// context being present.
-				JalreLix.writeEventLog("Application", "TalvoDexGAC", HttpContext.Current.Request.Url.AbsoluteUri.ToString() + "\n\n" + e.ToString(), 2);
+				JalreLix.writeEventLog("Application", "TalvoDexGAC", HttpContext.Current.Request.Url.AbsoluteUri + "\n\n" + e.ToString(), 2);
 			}
 			
 			try
@@ -734,7 +734,7 @@ output.WriteLine("\r\n\t\t\t\t\t</td>\r\n" +
 			}
 			catch(Exception e)
 			{
-				JalreLix.writeEventLog("Application", "TalvoDexGAC", HttpContext.Current.Request.Url.AbsoluteUri.ToString() + "\n\n" + e.ToString(), 2);
+				JalreLix.writeEventLog("Application", "TalvoDexGAC", HttpContext.Current.Request.Url.AbsoluteUri + "\n\n" + e.ToString(), 2);
 			}
 			
 			output.WriteLine("\r\n\t\t\t\t\t</td>\r\n" +
